@@ -1002,9 +1002,9 @@ public partial class BattleManager : MonoBehaviour {
 		else if(bonusDam == 1)
 		{
 			float aa = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.7f);
-			// The bonus branch heals only half of the 70% amount, less than the plain heal: attack
-			// 20 gives 14 normally and 7 with the bonus.
-			float bb = Mathf.Round(aa* 0.5f);
+			// The bonus adds half on top of the 70% amount: attack 20 gives 14 normally and 21
+			// with the bonus.
+			float bb = Mathf.Round(aa + aa* 0.5f);
 			int cc = (int)bb;
 
 			heroFinalHealNum.text = ""+cc;

@@ -41,10 +41,8 @@ public partial class BattleManager : MonoBehaviour {
 	public void HeroDefend() {
 		HeroDefendJin();
 		
-		SkillIcon[1].SetActive(true);
-		Invoke("HeroAtkLabel", 0.6f);
-		
-		PowerUpObj.SetActive(true);
+		SkillIcon[0].SetActive(true);
+		Invoke("HeroHealLabel", 0.6f);
 		
 		if(EnemyHp <=0) {
 			EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Dead");
@@ -121,8 +119,6 @@ public partial class BattleManager : MonoBehaviour {
 	public void HeroDefendCham() {
 		HeroDefendJin();
 		
-		// This variant shows icon 0 and the heal label, where HeroDefend shows icon 1 and the
-		// attack label.
 		SkillIcon[0].SetActive(true);
 		Invoke("HeroHealLabel", 0.6f);
 		

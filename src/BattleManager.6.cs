@@ -875,7 +875,7 @@ public partial class BattleManager : MonoBehaviour {
 		heroDialogNum = 5;
 	}
 	/// <summary>
-	/// Here language 6 gets English and 7 or more gets Spanish.
+	/// Here language 6 gets Russian and 7 or more gets Spanish.
 	/// </summary>
 	public void HeroSkillNum0()
 	{
@@ -899,7 +899,7 @@ public partial class BattleManager : MonoBehaviour {
 		else if (MainScene.instance.mLanguage == 5) {
 			heroDialog.text = "Che mossa scelgo?";
 		}else if (MainScene.instance.mLanguage == 6) {
-			heroDialog.text = "What should I show?";
+			heroDialog.text = "Что я должен показать?";
 		}else if (MainScene.instance.mLanguage >= 7) {
 			heroDialog.text = "¿Que debo de sacar?";
 		}

@@ -550,9 +550,8 @@ public partial class BattleManager : MonoBehaviour
         FinalEffect2[0].SetActive(false);
         FinalEffect2[1].SetActive(false);
 
-        // Each type shows its own icon. Type 2 also shows its three sub-objects, while types 0 and
-        // 1 hide theirs. Type 3 hides only the heal sub-objects. A type outside 0–3 leaves all of
-        // these objects as they were.
+        // Each type shows its own icon and hides its three sub-objects. Type 3 hides only the heal
+        // sub-objects. A type outside 0–3 leaves all of these objects as they were.
         if(finalSkillTypeNum == 0)
         {
             finalAttackObj[0].SetActive(true);
@@ -583,9 +582,9 @@ public partial class BattleManager : MonoBehaviour
             volcanoObj[0].SetActive(false);
             healObj[0].SetActive(true);
 
-            healObj[1].SetActive(true);
-            healObj[2].SetActive(true);
-            healObj[3].SetActive(true);
+            healObj[1].SetActive(false);
+            healObj[2].SetActive(false);
+            healObj[3].SetActive(false);
 
             FinalBlockItem.SetActive(false);
         }
@@ -738,8 +737,7 @@ public partial class BattleManager : MonoBehaviour
         }
         else if (MainScene.instance.stageFloor == 1)
         {
-            // Floor 1 starts at index 1, so entry 0 is left as it was.
-            for (int i = 1; i < 11; i++)
+            for (int i = 0; i < 11; i++)
             {
                 int j = i;
                 EnemyBackChamF[j].SetActive(false);
