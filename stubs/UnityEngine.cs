@@ -125,7 +125,7 @@ namespace UnityEngine
         /// <summary>An int from min up to max, max excluded.</summary>
         public static int Range(int min, int max)
         {
-            return max <= min ? min : generator.Next(min, max);
+            return generator.Next(min, max);
         }
     }
 
