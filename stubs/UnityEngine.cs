@@ -32,7 +32,7 @@ namespace UnityEngine
         /// <summary>Runs the routine up to its first yield now, then resumes it after each WaitForSeconds of game time.</summary>
         public void StartCoroutine(IEnumerator routine)
         {
-            EngineLoop.Start(routine);
+            EngineLoop.Step(routine);
         }
     }
 
@@ -255,12 +255,7 @@ namespace UnityEngine
                 pending.Add(new Pending { target = target, method = method, due = clock + time });
         }
 
-        internal static void Start(IEnumerator routine)
-        {
-            Step(routine);
-        }
-
-        static void Step(IEnumerator routine)
+        internal static void Step(IEnumerator routine)
         {
             if (!routine.MoveNext())
                 return;
