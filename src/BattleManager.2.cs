@@ -356,9 +356,9 @@ public partial class BattleManager : MonoBehaviour {
 			GameManager.instance.heroHp -= enemyDam;
 
 		} else if (bonusDam >= 1) {
-			// The critical extra adds (int)(EnemyATKInB+0.5) to EnemyAtk, which rounds the buff.
-			// With the numbers above the extra is 12+4 = 16, so the damage is 12+3+16-5-2 = 24.
-			float halfToNum = Mathf.Round (EnemyAtk + (int)(EnemyATKInB + 0.5f));
+			// The critical extra is half of EnemyAtk plus the rounded buff. With the numbers above
+			// the extra is (12+4)*0.5 = 8, so the damage is 12+3+8-5-2 = 16.
+			float halfToNum = Mathf.Round ((EnemyAtk + (int)(EnemyATKInB + 0.5f)) * 0.5f);
 			int halfToInt = (int)halfToNum;
 			int enemyDam = EnemyAtk + (int)(EnemyATKInB) + halfToInt - GameManager.instance.totalDef - (int)(heroDEFInB);
 

@@ -583,7 +583,9 @@ public partial class BattleManager : MonoBehaviour {
 		
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("FinalAttack");
 
-		// Damage lands at 2.2 s with the animation; the next round starts just after it.
+		// Damage lands at 2.2 s with the animation; the next round starts just after it, in place of
+		// the one the monster's choice queued.
+		CancelInvoke("FirstRSP");
 		Invoke("HeroDamLabel1", 2.2f);
 		Invoke("FirstRSP", 2.3f);
 	}
@@ -591,6 +593,7 @@ public partial class BattleManager : MonoBehaviour {
 	public void FinalMonsterAttackNormal() {
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("FinalAttack");
 		
+		CancelInvoke("FirstRSP");
 		Invoke("HeroDamLabel1Normal", 2.2f);
 		Invoke("FirstRSP", 2.4f);
 	}

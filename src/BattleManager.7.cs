@@ -785,7 +785,7 @@ public partial class BattleManager : MonoBehaviour
             GameManager.instance.heroHpLabel.text = "" + GameManager.instance.heroHp + "/" + GameManager.instance.FullHp;
             GameManager.instance.heroExpLabel.text = "" + GameManager.instance.heroExp + "/" + GameManager.instance.FullExp;
             GameManager.instance.statPointLabel.text = "" + GameManager.instance.statPoint;
-            GameManager.instance.heroExpLabel.text = "" + GameManager.instance.heroExp;
+            GameManager.instance.heroExpLabel.text = "" + GameManager.instance.heroExp + "/" + GameManager.instance.FullExp;
             GameManager.instance.heroExpBar.fillAmount = GameManager.instance.heroExp * 1f / GameManager.instance.FullExp;
             GameManager.instance.heroHpBar.fillAmount = GameManager.instance.heroHp * 1f / GameManager.instance.FullHp;
         }

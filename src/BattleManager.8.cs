@@ -47,8 +47,10 @@ public partial class BattleManager : MonoBehaviour {
 		// read these totals, so this must come first.
 		GameManager.instance.totalAtk = GameManager.instance.heroAtk + GameManager.instance.weaponATK + GameManager.instance.armorATK + GameManager.instance.ringATK;
 		GameManager.instance.totalDef = GameManager.instance.heroDfn + GameManager.instance.weaponDEF + GameManager.instance.armorDEF + GameManager.instance.ringDEF;
-		SoundManager.instance.normalBg.GetComponent<AudioSource>().clip = SoundManager.instance.nonBattleBg;
-		SoundManager.instance.normalBg.GetComponent<AudioSource>().Play();
+		if (EventFloorManager.instance.LastBossNum != 1) {
+			SoundManager.instance.normalBg.GetComponent<AudioSource>().clip = SoundManager.instance.nonBattleBg;
+			SoundManager.instance.normalBg.GetComponent<AudioSource>().Play();
+		}
 		GameManager.instance.NormalUI [0].SetActive (true);
 		GameManager.instance.NormalUI [1].SetActive (true);
 		GameManager.instance.BattleUI [0].SetActive (false);

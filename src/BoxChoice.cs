@@ -31,16 +31,18 @@ public class BoxChoice : MonoBehaviour {
 			GameManager.instance.rightR [i].SetActive (false);
 		}
 
-		// Each case writes only the fields it lists, so stats it skips keep their earlier values.
-		// Case 3 sets ringATK to 5 but leaves ringDEF as a prior ring set it. Only the item number
-		// goes to PlayerPrefs; the stat values stay in memory.
+		// Each case writes both stats of its slot, 0 where the item gives none, so nothing stays
+		// from the item it replaces. Only the item number goes to PlayerPrefs; the stat values
+		// stay in memory.
 		if (ChangeBoxNum == 0) {
 			GameManager.instance.weaponATK = 1;
+			GameManager.instance.weaponDEF = 0;
 			GameManager.instance.WeaponNum = 1;
 			PlayerPrefs.SetInt ("WeaponNum", 1);
 			ItemLifeManager.instance.items[6].SetActive(false);
 		} else if (ChangeBoxNum == 1) {
 			GameManager.instance.armorDEF = 1;
+			GameManager.instance.armorATK = 0;
 			GameManager.instance.ArmorNum = 1;
 			PlayerPrefs.SetInt ("ArmorNum", 1);
 			ItemLifeManager.instance.items[7].SetActive(false);
@@ -52,51 +54,61 @@ public class BoxChoice : MonoBehaviour {
 			ItemLifeManager.instance.items[26].SetActive(false);
 		} else if (ChangeBoxNum == 3) {
 			GameManager.instance.ringATK = 5;
+			GameManager.instance.ringDEF = 0;
 			GameManager.instance.ringNum = 2;
 			PlayerPrefs.SetInt ("ringNum", 2);
 			ItemLifeManager.instance.items[27].SetActive(false);
 		} else if (ChangeBoxNum == 4) {
 			GameManager.instance.ringDEF = 5;
+			GameManager.instance.ringATK = 0;
 			GameManager.instance.ringNum = 3;
 			PlayerPrefs.SetInt ("ringNum", 3);
 			ItemLifeManager.instance.items[28].SetActive(false);
 		} else if (ChangeBoxNum == 5) {
 			GameManager.instance.weaponATK = 5;
+			GameManager.instance.weaponDEF = 0;
 			GameManager.instance.WeaponNum = 3;
 			PlayerPrefs.SetInt ("WeaponNum", 3);
 			ItemLifeManager.instance.items[29].SetActive(false);
 		} else if (ChangeBoxNum == 6) {
 			GameManager.instance.armorDEF = 10;
+			GameManager.instance.armorATK = 0;
 			GameManager.instance.ArmorNum = 4;
 			PlayerPrefs.SetInt ("ArmorNum", 4);
 			ItemLifeManager.instance.items[30].SetActive(false);
 		} else if (ChangeBoxNum == 7) {
 			GameManager.instance.weaponATK = 10;
+			GameManager.instance.weaponDEF = 0;
 			GameManager.instance.WeaponNum = 4;
 			PlayerPrefs.SetInt ("WeaponNum", 4);
 			ItemLifeManager.instance.items[22].SetActive(false);
 		} else if (ChangeBoxNum == 8) {
 			GameManager.instance.ringATK = 10;
+			GameManager.instance.ringDEF = 0;
 			GameManager.instance.ringNum = 4;
 			PlayerPrefs.SetInt ("ringNum", 4);
 			ItemLifeManager.instance.items[16].SetActive(false);
 		} else if (ChangeBoxNum == 9) {
 			GameManager.instance.weaponATK = 35;
+			GameManager.instance.weaponDEF = 0;
 			GameManager.instance.WeaponNum = 5;
 			PlayerPrefs.SetInt ("WeaponNum", 5);
 			ItemLifeManager.instance.items[36].SetActive(false);
 		} else if (ChangeBoxNum == 10) {
 			GameManager.instance.armorDEF = 50;
+			GameManager.instance.armorATK = 0;
 			GameManager.instance.ArmorNum = 7;
 			PlayerPrefs.SetInt ("ArmorNum", 7);
 			ItemLifeManager.instance.items[37].SetActive(false);
 		} else if (ChangeBoxNum == 11) {
 			GameManager.instance.ringDEF = 10;
+			GameManager.instance.ringATK = 0;
 			GameManager.instance.ringNum = 5;
 			PlayerPrefs.SetInt ("ringNum", 5);
 			ItemLifeManager.instance.items[38].SetActive(false);
 		} else if (ChangeBoxNum == 12) {
 			GameManager.instance.armorDEF = 35;
+			GameManager.instance.armorATK = 0;
 			GameManager.instance.ArmorNum = 6;
 			PlayerPrefs.SetInt ("ArmorNum", 6);
 			ItemLifeManager.instance.items[23].SetActive(false);
@@ -122,16 +134,19 @@ public class BoxChoice : MonoBehaviour {
 			ItemLifeManager.instance.items[16].SetActive(false);
 		} else if (ChangeBoxNum == 16) {
 			GameManager.instance.weaponATK = 70;
+			GameManager.instance.weaponDEF = 0;
 			GameManager.instance.WeaponNum = 7;
 			PlayerPrefs.SetInt ("WeaponNum", 7);
 			ItemLifeManager.instance.items[17].SetActive(false);
 		} else if (ChangeBoxNum == 17) {
 			GameManager.instance.ringATK = 30;
+			GameManager.instance.ringDEF = 0;
 			GameManager.instance.ringNum = 7;
 			PlayerPrefs.SetInt ("ringNum", 7);
 			ItemLifeManager.instance.items[18].SetActive(false);
 		} else if (ChangeBoxNum == 18) {
 			GameManager.instance.weaponATK = 120;
+			GameManager.instance.weaponDEF = 0;
 			GameManager.instance.WeaponNum = 8;
 			PlayerPrefs.SetInt ("WeaponNum", 8);
 			ItemLifeManager.instance.items[15].SetActive(false);
@@ -143,11 +158,13 @@ public class BoxChoice : MonoBehaviour {
 			ItemLifeManager.instance.items[16].SetActive(false);
 		} else if (ChangeBoxNum == 20) {
 			GameManager.instance.armorDEF = 120;
+			GameManager.instance.armorATK = 0;
 			GameManager.instance.ArmorNum = 9;
 			PlayerPrefs.SetInt ("ArmorNum", 9);
 			ItemLifeManager.instance.items[17].SetActive(false);
 		} else if (ChangeBoxNum == 21) {
 			GameManager.instance.ringATK = 50;
+			GameManager.instance.ringDEF = 0;
 			GameManager.instance.ringNum = 9;
 			PlayerPrefs.SetInt ("ringNum", 9);
 			ItemLifeManager.instance.items[18].SetActive(false);

@@ -29,6 +29,12 @@ namespace UnityEngine
             EngineLoop.Schedule(this, methodName, time);
         }
 
+        /// <summary>Drops every pending Invoke of the named method on this behaviour.</summary>
+        public void CancelInvoke(string methodName)
+        {
+            EngineLoop.Cancel(this, methodName);
+        }
+
         /// <summary>Runs the routine up to its first yield now, then resumes it after each WaitForSeconds of game time.</summary>
         public void StartCoroutine(IEnumerator routine)
         {
@@ -232,7 +238,8 @@ namespace UnityEngine
                 }
                 foreach (Pending p in pending.FindAll(p => p.due <= clock + 1e-6))
                 {
-                    pending.Remove(p);
+                    if (!pending.Remove(p))
+                        continue;
                     if (p.routine != null)
                         Step(p.routine);
                     else
@@ -253,6 +260,11 @@ namespace UnityEngine
                 Console.WriteLine("[engine] no method " + target.GetType().Name + "." + method + " to invoke");
             else
                 pending.Add(new Pending { target = target, method = method, due = clock + time });
+        }
+
+        internal static void Cancel(MonoBehaviour target, string method)
+        {
+            pending.RemoveAll(p => p.target == target && p.method == method);
         }
 
         internal static void Step(IEnumerator routine)

@@ -221,6 +221,11 @@ public class JobTests
         battle.BattleFade.SetActive(true);
         battle.FadeFalse();
         Assert.False(battle.BattleFade.activeSelf);
+
+        EventFloorManager.instance.LastBossNum = 1;
+        battle.BattleOver();
+        Assert.True(EventFloorManager.instance.eventDialog.activeSelf);
+        Assert.Equal(SoundManager.instance.BossBgm, SoundManager.instance.normalBg.GetComponent<AudioSource>().clip);
     }
 
     [Fact]

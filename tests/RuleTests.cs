@@ -63,7 +63,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void MonsterHitOnTheHeroIsFlooredDoubledOnBonusAndDrained()
+    public void MonsterHitOnTheHeroIsFlooredRaisedByHalfOnBonusAndDrained()
     {
         int HeroLoss(System.Action<BattleManager> setUp, System.Action<BattleManager> hit)
         {
@@ -76,7 +76,7 @@ public class RuleTests
         Assert.Equal(3, HeroLoss(b => { }, b => b.EnemyAttack()));
         Assert.Equal(1, HeroLoss(b => b.heroDEFInB = 2.9f, b => b.EnemyAttack()));
         Assert.Equal(0, HeroLoss(b => Hero.totalDef = 20, b => b.EnemyAttack()));
-        Assert.Equal(11, HeroLoss(b => b.bonusDam = 1, b => b.EnemyAttack()));
+        Assert.Equal(7, HeroLoss(b => b.bonusDam = 1, b => b.EnemyAttack()));
         Assert.Equal(19, HeroLoss(b => { }, b => b.HeroDamLabel1()));
         Assert.Equal(43, HeroLoss(b => b.bonusDam = 1, b => b.HeroDamLabel1()));
 
@@ -89,16 +89,30 @@ public class RuleTests
     }
 
     [Fact]
-    public void MonsterFinalChoiceByEnemyTypeAttacksOrSetsAnEffect()
+    public void MonsterFinalChoiceByEnemyTypeAttacksOrSetsAnEffectThenStartsOneRound()
     {
         BattleManager battle = NewBattle();
         battle.f_MskillGage = 10;
         battle.EnemyType = 0;
+        int rounds = battle.FirstRSPNum;
         UnityEngine.Random.InitState(1);
         battle.MonsterFChoice();
         EngineLoop.Run(1.9f);
         Assert.Equal(81, Hero.heroHp);
         Assert.Equal(0, battle.f_MskillGage);
+        Assert.Equal(rounds, battle.FirstRSPNum);
+        EngineLoop.Run(0.2f);
+        Assert.Equal(rounds + 1, battle.FirstRSPNum);
+
+        battle = NewBattle();
+        battle.f_MskillGage = 10;
+        battle.EnemyType = 3;
+        rounds = battle.FirstRSPNum;
+        UnityEngine.Random.InitState(5);
+        battle.MonsterFChoice2();
+        EngineLoop.Run(2.1f);
+        Assert.Equal(92, Hero.heroHp);
+        Assert.Equal(rounds + 1, battle.FirstRSPNum);
 
         battle = NewBattle();
         battle.f_MskillGage = 10;
@@ -465,7 +479,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void BoxItemsWriteOnlyTheirOwnStats()
+    public void BoxItemsReplaceBothStatsOfTheirSlotOnly()
     {
         Scene.Build();
         BoxChoice box = BoxChoice.instance;
@@ -474,12 +488,23 @@ public class RuleTests
         Assert.Equal(-20, Hero.armorATK);
         Assert.Equal(150, Hero.armorDEF);
         Assert.Equal(8, PlayerPrefs.GetInt("ArmorNum"));
+        box.ChangeBoxNum = 6;
+        box.EquipBoxItem();
+        Assert.Equal(0, Hero.armorATK);
+        Assert.Equal(10, Hero.armorDEF);
+
+        box.ChangeBoxNum = 13;
+        box.EquipBoxItem();
+        box.ChangeBoxNum = 7;
+        box.EquipBoxItem();
+        Assert.Equal(10, Hero.weaponATK);
+        Assert.Equal(0, Hero.weaponDEF);
 
         Hero.ringDEF = 1;
         box.ChangeBoxNum = 3;
         box.EquipBoxItem();
         Assert.Equal(5, Hero.ringATK);
-        Assert.Equal(1, Hero.ringDEF);
+        Assert.Equal(0, Hero.ringDEF);
         Assert.Equal(2, Hero.ringNum);
 
         Hero.rightR[9].SetActive(true);
@@ -487,7 +512,7 @@ public class RuleTests
         box.EquipBoxItem();
         Assert.False(Hero.rightR[9].activeSelf);
         Assert.Equal(2, Hero.ringNum);
-        Assert.Equal(8, Hero.ArmorNum);
+        Assert.Equal(4, Hero.ArmorNum);
     }
 
     [Fact]
