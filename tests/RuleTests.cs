@@ -296,6 +296,8 @@ public class RuleTests
         battle.f_skillGage = 10;
         battle.EnemyAtk = 5;
         battle.AtkTypeNum3();
+        // On this roll the monster defends after the time-out, so no hit of its turn adds gauge.
+        UnityEngine.Random.InitState(3);
         battle.DrawResult();
 
         EngineLoop.Run(4.5f);
