@@ -63,11 +63,9 @@ public partial class BattleManager : MonoBehaviour {
 		bMDfnLabel.text = string.Empty + endDFN;
 		int endATK = EnemyAtk + (int)(EnemyATKInB+0.5f);
 		bMAtkLabel.text = string.Empty + endATK;
-		float bossHpother = EnemyHp;
-		float bossHp = EnemyFullHp;
-		// Both operands are floats, so an EnemyFullHp of zero gives Infinity or NaN instead of
+		// The division is in floats, so an EnemyFullHp of zero gives Infinity or NaN instead of
 		// throwing.
-		bMHpBar.fillAmount = bossHpother*1 / bossHp;
+		bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		// Every hit empties the skill gauge.
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage*1 / f_Full_skillGage;
@@ -118,9 +116,7 @@ public partial class BattleManager : MonoBehaviour {
 		bMDfnLabel.text = string.Empty + endDFN;
 		int endATK = EnemyAtk + (int)(EnemyATKInB+0.5f);
 		bMAtkLabel.text = string.Empty + endATK;
-		float bossHpother = EnemyHp;
-		float bossHp = EnemyFullHp;
-		bMHpBar.fillAmount = bossHpother*1 / bossHp;
+		bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage*1 / f_Full_skillGage;
 		enemyDam5.SetActive(true);
@@ -169,9 +165,7 @@ public partial class BattleManager : MonoBehaviour {
 		bMDfnLabel.text = string.Empty + endDFN;
 		int endATK = EnemyAtk + (int)(EnemyATKInB+0.5f);
 		bMAtkLabel.text = string.Empty + endATK;
-		float bossHpother = EnemyHp;
-		float bossHp = EnemyFullHp;
-		bMHpBar.fillAmount = bossHpother*1 / bossHp;
+		bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		f_skillGage = 0;
 		f_skillBar.fillAmount = f_skillGage*1 / f_Full_skillGage;
 		enemyDam6.SetActive(true);

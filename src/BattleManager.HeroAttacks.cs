@@ -51,9 +51,7 @@ public partial class BattleManager : MonoBehaviour {
 			int ATKp = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 			bMAtkLabel.text = ""+ATKp;
 			
-			float p1 = EnemyHp;
-			float p2 = EnemyFullHp;
-			bMHpBar.fillAmount = p1 * 1 / p2;
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		}
 
 		else if (bonusDam == 1)
@@ -92,9 +90,7 @@ public partial class BattleManager : MonoBehaviour {
 			int ATKp = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 			bMAtkLabel.text = ""+ATKp;
 
-			float p1 = EnemyHp;
-			float p2 = EnemyFullHp;
-			bMHpBar.fillAmount = p1 * 1 / p2;	
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;	
 		}
 		
 		// Monster gauge gain depends on game mode: 1 per hit in mode 1, 1.5 in mode 2, and nothing
@@ -306,12 +302,8 @@ public partial class BattleManager : MonoBehaviour {
 		FNSOn2 = 0;
 		FNSTime_Delay2 = 5f;
 
-		float p1 = EnemyHp;
-		float p2 = EnemyFullHp;
-		bMHpBar.fillAmount = p1 * 1 / p2;
-		float p3 = GameManager.instance.heroHp;
-		float p4 = GameManager.instance.FullHp;
-		bHeroHpBar.fillAmount = p3 * 1 / p4;
+		bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 
 		bMHpLabel.text = EnemyHp+" / "+EnemyFullHp;
 		bHeroHpLabel.text = GameManager.instance.heroHp+" / "+GameManager.instance.FullHp;
@@ -647,9 +639,7 @@ public partial class BattleManager : MonoBehaviour {
 
 			int ATKp = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 			bMAtkLabel.text = ""+ATKp;
-			float p1 = EnemyHp;
-			float p2 = EnemyFullHp;
-			bMHpBar.fillAmount = p1 * 1 / p2;
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		}
 
 		else if (bonusDam == 1)
@@ -688,9 +678,7 @@ public partial class BattleManager : MonoBehaviour {
 
 			int ATKp = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 			bMAtkLabel.text = ""+ATKp;
-			float p1 = EnemyHp;
-			float p2 = EnemyFullHp;
-			bMHpBar.fillAmount = p1 * 1 / p2;
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		}
 		if(MainScene.instance.gameModeNum == 1)
 			f_MskillGage++;
@@ -755,9 +743,7 @@ public partial class BattleManager : MonoBehaviour {
 			bMDfnLabel.text = ""+DFp;
 			int ATKp = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 			bMAtkLabel.text = ""+ATKp;
-			float p1 = EnemyHp;
-			float p2 = EnemyFullHp;
-			bMHpBar.fillAmount = p1 * 1 / p2;
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		}
 
 		else if (bonusDam == 1)
@@ -798,9 +784,7 @@ public partial class BattleManager : MonoBehaviour {
 
 			int ATKp = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 			bMAtkLabel.text = ""+ATKp;
-			float p1 = EnemyHp;
-			float p2 = EnemyFullHp;
-			bMHpBar.fillAmount = p1 * 1 / p2;
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		}
 		if(MainScene.instance.gameModeNum == 1)
 			f_MskillGage++;
@@ -866,9 +850,7 @@ public partial class BattleManager : MonoBehaviour {
 			bMDfnLabel.text = ""+DFp;
 			int ATKp = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 			bMAtkLabel.text = ""+ATKp;
-			float p1 = EnemyHp;
-			float p2 = EnemyFullHp;
-			bMHpBar.fillAmount = p1 * 1 / p2;
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		}
 
 		else if (bonusDam == 1)
@@ -906,9 +888,7 @@ public partial class BattleManager : MonoBehaviour {
 			bMDfnLabel.text = ""+DFp;
 			int ATKp = EnemyAtk + (int)(EnemyATKInB + 0.5f);
 			bMAtkLabel.text = ""+ATKp;
-			float p1 = EnemyHp;
-			float p2 = EnemyFullHp;
-			bMHpBar.fillAmount = p1 * 1 / p2;
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 
 		}
 		if(MainScene.instance.gameModeNum == 1)
@@ -940,9 +920,7 @@ public partial class BattleManager : MonoBehaviour {
 		Invoke("HeroDamLabel", 0.7f);
 
 		bHeroHpLabel.text = GameManager.instance.heroHp+" / "+GameManager.instance.FullHp;
-		float p3 = GameManager.instance.heroHp;
-		float p4 = GameManager.instance.FullHp;
-		bHeroHpBar.fillAmount = p3 * 1 / p4;
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 		
 	}
 
@@ -1018,9 +996,7 @@ public partial class BattleManager : MonoBehaviour {
 
 		bHeroLvLabel.text = ""+GameManager.instance.heroLv;
 		bHeroHpLabel.text = GameManager.instance.heroHp+" / "+GameManager.instance.FullHp;
-		float p1 = GameManager.instance.heroHp;
-		float p2 = GameManager.instance.FullHp;
-		bHeroHpBar.fillAmount = p1 * 1 / p2;
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 		
 		f_skillGage--;
 		if(f_skillGage <= 0)

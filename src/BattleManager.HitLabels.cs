@@ -82,11 +82,9 @@ public partial class BattleManager : MonoBehaviour {
 		int H1Dfn = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
 			bHeroDfnLabel.text = "" + H1Dfn;
 			
-			float H1HpBar = GameManager.instance.heroHp;
-			float H1FullHpBar = GameManager.instance.FullHp;
-			// Both values are floats, which avoids integer division: 30 of 120 fills 0.25 rather
-			// than 0. FullHp must be non-zero.
-			bHeroHpBar.fillAmount=(H1HpBar*1/H1FullHpBar);
+			// Dividing by a float avoids integer division: 30 of 120 fills 0.25 rather than 0.
+			// FullHp must be non-zero.
+			bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 			
 			f_MskillGage =0;
 	}
@@ -155,9 +153,7 @@ public partial class BattleManager : MonoBehaviour {
 		int H1Dfn = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
 			bHeroDfnLabel.text = "" + H1Dfn;
 			
-			float H1HpBar = GameManager.instance.heroHp;
-			float H1FullHpBar = GameManager.instance.FullHp;
-			bHeroHpBar.fillAmount=(H1HpBar*1/H1FullHpBar);
+			bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 			
 			f_MskillGage =0;
 	}
@@ -224,9 +220,7 @@ public void HeroDamLabelFinal2()
 		int H2Dfn = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
 			bHeroDfnLabel.text = "" + H2Dfn;
 			
-			float H2HpBar = GameManager.instance.heroHp;
-			float H2FullHpBar = GameManager.instance.FullHp;
-			bHeroHpBar.fillAmount=(H2HpBar*1/H2FullHpBar);
+			bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 			
 			f_MskillGage =0;
 	}
@@ -258,9 +252,7 @@ public void HeroDamLabelFinal2()
 			bHeroDfnLabel.text = "" + H1Dfn;
 		
 		
-			float H1HpBar = GameManager.instance.heroHp;
-			float H1FullHpBar = GameManager.instance.FullHp;
-			bHeroHpBar.fillAmount=(H1HpBar*1/H1FullHpBar);
+			bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 			
 			// This resets the hero's gauge and redraws its bar. The damage methods above reset
 			// f_MskillGage without redrawing anything.
@@ -335,9 +327,7 @@ public void HeroDamLabelFinal2()
 		int H1Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H1Atk;
 		
-			float H1HpBar = EnemyHp;
-			float H1FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H1HpBar*1/H1FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			// Each hit empties the hero's skill gauge. f_Full_skillGage must be non-zero, or 0/0
 			// gives fillAmount a NaN.
@@ -403,9 +393,7 @@ public void HeroDamLabelFinal2()
 		int H2Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H2Atk;
 		
-			float H2HpBar = EnemyHp;
-			float H2FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H2HpBar*1/H2FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
@@ -469,9 +457,7 @@ public void HeroDamLabelFinal2()
 		int H3Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H3Atk;
 		
-			float H3HpBar = EnemyHp;
-			float H3FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H3HpBar*1/H3FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
@@ -533,9 +519,7 @@ public void HeroDamLabelFinal2()
 		int H3Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H3Atk;
 		
-			float H3HpBar = EnemyHp;
-			float H3FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H3HpBar*1/H3FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
@@ -599,9 +583,7 @@ public void HeroDamLabelFinal2()
 		int H4Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H4Atk;
 		
-			float H4HpBar = EnemyHp;
-			float H4FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H4HpBar*1/H4FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
@@ -664,9 +646,7 @@ public void HeroDamLabelFinal2()
 		int H5Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H5Atk;
 		
-			float H5HpBar = EnemyHp;
-			float H5FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H5HpBar*1/H5FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
@@ -729,9 +709,7 @@ public void HeroDamLabelFinal2()
 		int H5Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H5Atk;
 		
-			float H5HpBar = EnemyHp;
-			float H5FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H5HpBar*1/H5FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
@@ -796,9 +774,7 @@ public void HeroDamLabelFinal2()
 		int H6Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H6Atk;
 		
-			float H6HpBar = EnemyHp;
-			float H6FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H6HpBar*1/H6FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
@@ -880,9 +856,7 @@ public void HeroDamLabelFinal2()
 		int H1Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H1Atk;
 		
-			float H1HpBar = EnemyHp;
-			float H1FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H1HpBar*1/H1FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
@@ -946,9 +920,7 @@ public void HeroDamLabelFinal2()
 		int H1Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H1Atk;
 		
-			float H1HpBar = EnemyHp;
-			float H1FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H1HpBar*1/H1FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
@@ -1012,9 +984,7 @@ public void HeroDamLabelFinal2()
 		int H1Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
 			bMAtkLabel.text = "" + H1Atk;
 		
-			float H1HpBar = EnemyHp;
-			float H1FullHpBar = EnemyFullHp;
-			bMHpBar.fillAmount=(H1HpBar*1/H1FullHpBar);
+			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
 			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);

@@ -385,9 +385,7 @@ public partial class BattleManager : MonoBehaviour {
 		bHeroAtkLabel.text = ""+ TotalATK;
 		int TotalDEF =GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);
 		bHeroDfnLabel.text = ""+ TotalDEF;
-		float HeroHP_Fill = (float)(GameManager.instance.heroHp);
-		float HeroFull_Fill = (float)(GameManager.instance.FullHp);
-		bHeroHpBar.fillAmount = (HeroHP_Fill *1.0f / HeroFull_Fill);
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 		// Both gauges are clamped at exactly 10. The increments of 0.5, 1 and 1.5 are exact in
 		// float, so the checks f_MskillGage == 10 in DrawEnemyAttack can match.
 		f_skillGage = f_skillGage + 1;
@@ -589,9 +587,7 @@ public partial class BattleManager : MonoBehaviour {
 				bMDfnLabel.text = "" + TotalDEF;
 				int TotalATK2 =EnemyAtk + (int)(EnemyATKInB+0.5f);
 				bMAtkLabel.text = "" + TotalATK2;
-				float EnemyHP_Fill = (float)(EnemyHp);
-				float EnemyFull_Fill = (float)(EnemyFullHp);
-				bMHpBar.fillAmount = (EnemyHP_Fill *1.0f / EnemyFull_Fill);
+				bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 
 
 			} else if (bonusDam == 1) {
@@ -624,9 +620,7 @@ public partial class BattleManager : MonoBehaviour {
 				bMDfnLabel.text = "" + TotalDEF;
 				int TotalATK2 =EnemyAtk + (int)(EnemyATKInB+0.5f);
 				bMAtkLabel.text = "" + TotalATK2;
-				float EnemyHP_Fill = (float)(EnemyHp);
-				float EnemyFull_Fill = (float)(EnemyFullHp);
-				bMHpBar.fillAmount = (EnemyHP_Fill *1.0f / EnemyFull_Fill);
+				bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			}
 			if (MainScene.instance.gameModeNum == 1) {
 				f_MskillGage = f_MskillGage + 1f;

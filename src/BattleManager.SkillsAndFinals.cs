@@ -827,12 +827,8 @@ public partial class BattleManager : MonoBehaviour {
 		
 		bHeroDfnLabel.text = string.Empty + totalDef;
 		
-		// Both values are copied into floats so the bar ratio keeps its fraction instead of
-		// truncating.
-		float nowHP  = GameManager.instance.heroHp;
-		float nowFullHP = GameManager.instance.FullHp;
-		
-		bHeroHpBar.fillAmount = nowHP /nowFullHP;
+		// Dividing by a float keeps the bar ratio's fraction instead of truncating.
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 
 
 		// Empties the monster gauge after a final attack resolves.
@@ -932,10 +928,8 @@ public partial class BattleManager : MonoBehaviour {
 		
 		bHeroDfnLabel.text = string.Empty + totalDef;
 		
-		float nowHP  = GameManager.instance.heroHp;
-		float nowFullHP = GameManager.instance.FullHp;
 		
-		bHeroHpBar.fillAmount = nowHP/nowFullHP;
+		bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 
 		f_MskillGage =0;
 	}

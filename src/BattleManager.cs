@@ -739,90 +739,81 @@ public partial class BattleManager : MonoBehaviour
         {
             for (int i = 0; i < 11; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 2)
         {
             for (int i = 0; i < 43; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 3)
         {
             for (int i = 0; i < 21; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 4)
         {
             for (int i = 0; i < 66; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 5)
         {
             for (int i = 0; i < 41; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 6)
         {
             for (int i = 0; i < 44; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 7)
         {
             for (int i = 0; i < 71; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 8)
         {
             for (int i = 0; i < 34; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 9)
         {
             for (int i = 0; i < 34; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
 
@@ -887,40 +878,36 @@ public partial class BattleManager : MonoBehaviour
             // On this floor and the three below, the monsteres array is not touched.
             for (int i = 0; i < 44; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 7)
         {
             for (int i = 0; i < 71; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 8)
         {
             for (int i = 0; i < 34; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
         else if (MainScene.instance.stageFloor == 9)
         {
             for (int i = 0; i < 34; i++)
             {
-                int j = i;
-                EnemyBackChamF[j].SetActive(false);
-                EnemyBackChamL[j].SetActive(false);
-                EnemyBackChamR[j].SetActive(false);
+                EnemyBackChamF[i].SetActive(false);
+                EnemyBackChamL[i].SetActive(false);
+                EnemyBackChamR[i].SetActive(false);
             }
         }
     }
@@ -969,10 +956,9 @@ public partial class BattleManager : MonoBehaviour
             // all three arrays.
             if (GameManager.instance.FloorNum == 0)
             {
-                int EnemyNumT = EnemyNum;
-                EnemyBackChamF[EnemyNumT].SetActive(true);
-                EnemyBackChamL[EnemyNumT].SetActive(true);
-                EnemyBackChamR[EnemyNumT].SetActive(true);
+                EnemyBackChamF[EnemyNum].SetActive(true);
+                EnemyBackChamL[EnemyNum].SetActive(true);
+                EnemyBackChamR[EnemyNum].SetActive(true);
             }
 
             if (MainScene.instance.mLanguage == 0)
@@ -1026,10 +1012,9 @@ public partial class BattleManager : MonoBehaviour
 
             if (GameManager.instance.FloorNum == 0)
             {
-                int EnemyNumT = EnemyNum;
-                EnemyBackChamF[EnemyNumT].SetActive(false);
-                EnemyBackChamL[EnemyNumT].SetActive(false);
-                EnemyBackChamR[EnemyNumT].SetActive(false);
+                EnemyBackChamF[EnemyNum].SetActive(false);
+                EnemyBackChamL[EnemyNum].SetActive(false);
+                EnemyBackChamR[EnemyNum].SetActive(false);
             }
 
             EnemyBackCham.SetActive(false);
