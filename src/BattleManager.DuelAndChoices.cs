@@ -68,7 +68,7 @@ public partial class BattleManager : MonoBehaviour {
 		bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		// Every hit empties the skill gauge.
 		f_skillGage = 0;
-		f_skillBar.fillAmount = f_skillGage*1 / f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 		enemyDam4.SetActive(true);
 	}
 	public void EnemyDamLabel2_5()
@@ -118,7 +118,7 @@ public partial class BattleManager : MonoBehaviour {
 		bMAtkLabel.text = string.Empty + endATK;
 		bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		f_skillGage = 0;
-		f_skillBar.fillAmount = f_skillGage*1 / f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 		enemyDam5.SetActive(true);
 	}
 	public void EnemyDamLabel2_6()
@@ -167,7 +167,7 @@ public partial class BattleManager : MonoBehaviour {
 		bMAtkLabel.text = string.Empty + endATK;
 		bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 		f_skillGage = 0;
-		f_skillBar.fillAmount = f_skillGage*1 / f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 		enemyDam6.SetActive(true);
 		// Only this variant checks for death, and it plays no Shock trigger. The 1.2 s delay lets
 		// the Dead animation play before the result.

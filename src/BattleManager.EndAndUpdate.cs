@@ -205,7 +205,7 @@ public partial class BattleManager : MonoBehaviour {
 
 			// The hero returns with 10% of full HP, rounded. FullHp 154 gives 15.4, which is
 			// stored as 15.
-			float temp = Mathf.Round ((float)GameManager.instance.FullHp * 0.1f);
+			float temp = Mathf.Round (GameManager.instance.FullHp * 0.1f);
 			int temp2 = (int)temp;
 			PlayerPrefs.SetInt ("MainHeroHp", temp2);
 		}

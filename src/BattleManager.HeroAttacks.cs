@@ -106,7 +106,7 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			f_MskillGage = 10;
 		}
-		f_MskillBar.fillAmount = f_MskillGage*1/f_Full_MskillGage;
+		f_MskillBar.fillAmount = f_MskillGage / f_Full_MskillGage;
 	
 		// Rock is the only move shown that raises the hero gauge; every other hero move lowers it.
 		f_skillGage+=0.5f;
@@ -114,7 +114,7 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			f_skillGage = 10;
 		}
-		f_skillBar.fillAmount = f_skillGage*1/f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 
 		// EnemyDamLabel fires at 0.6 s, before ResultGame or FirstRSP at 1.2 s, so the damage
 		// number shows before the round resets or the battle ends.
@@ -393,8 +393,8 @@ public partial class BattleManager : MonoBehaviour {
 		}
 
 		//게이지바
-		f_skillBar.fillAmount = f_skillGage*1/f_Full_skillGage;
-		f_MskillBar.fillAmount = f_MskillGage*1/f_Full_MskillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
+		f_MskillBar.fillAmount = f_MskillGage / f_Full_MskillGage;
 
 		// The final skill unlocks only at exactly 10; the gauge code clamps to 10, so reaching
 		// full lands on that exact value.
@@ -689,7 +689,7 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			f_MskillGage = 10;
 		}
-		f_MskillBar.fillAmount = f_MskillGage*1/f_Full_MskillGage;
+		f_MskillBar.fillAmount = f_MskillGage / f_Full_MskillGage;
 
 		// Every skill move uses up hero gauge: Spear 0.5, Beam 1, Blood 3, Defend, Heal and Attack
 		// 1 each, floored at 0.
@@ -698,7 +698,7 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			f_skillGage = 0;
 		}
-		f_skillBar.fillAmount = f_skillGage*1/f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 
 		Invoke("EnemyDamLabel", 0.6f);
 
@@ -795,14 +795,14 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			f_MskillGage = 10;
 		}
-		f_MskillBar.fillAmount = f_MskillGage*1/f_Full_MskillGage;
+		f_MskillBar.fillAmount = f_MskillGage / f_Full_MskillGage;
 
 		f_skillGage--;
 		if(f_skillGage <= 0)
 		{
 			f_skillGage = 0;
 		}
-		f_skillBar.fillAmount = f_skillGage*1/f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 
 
 		Invoke("EnemyDamLabel", 0.6f);
@@ -900,14 +900,14 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			f_MskillGage = 10;
 		}
-		f_MskillBar.fillAmount = f_MskillGage*1/f_Full_MskillGage;
+		f_MskillBar.fillAmount = f_MskillGage / f_Full_MskillGage;
 
 		f_skillGage-=3;
 		if(f_skillGage <= 0)
 		{
 			f_skillGage = 0;
 		}
-		f_skillBar.fillAmount = f_skillGage*1/f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 		Invoke("EnemyDamLabelBlood", 0.6f);
 
 		// The HP cost is not floored, so this self-damage can drop the hero to 0 or below; the
@@ -958,7 +958,7 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			f_skillGage = 0;
 		}
-		f_skillBar.fillAmount = f_skillGage*1/f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 	}
 	
 	public void HeroHealJin()
@@ -1003,7 +1003,7 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			f_skillGage = 0;
 		}
-		f_skillBar.fillAmount = f_skillGage*1/f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 	}
 
 	public void HeroAttackJin()
@@ -1038,7 +1038,7 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			f_skillGage = 0;
 		}
-		f_skillBar.fillAmount = f_skillGage*1/f_Full_skillGage;
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 		SkillIcon[1].SetActive(true);
 								
 		

@@ -257,7 +257,7 @@ public void HeroDamLabelFinal2()
 			// This resets the hero's gauge and redraws its bar. The damage methods above reset
 			// f_MskillGage without redrawing anything.
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 	}
 		
 
@@ -332,7 +332,7 @@ public void HeroDamLabelFinal2()
 			// Each hit empties the hero's skill gauge. f_Full_skillGage must be non-zero, or 0/0
 			// gives fillAmount a NaN.
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam1.SetActive (true);
 	}
@@ -396,7 +396,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam2.SetActive (true);
 	}
@@ -460,7 +460,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam3.SetActive (true);
 	}
@@ -522,7 +522,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam4.SetActive (true);
 	}
@@ -586,7 +586,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam5.SetActive (true);
 	}
@@ -649,7 +649,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam6.SetActive (true);
 	}
@@ -712,7 +712,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam7.SetActive (true);
 	}
@@ -777,7 +777,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam8.SetActive (true);
 			
@@ -859,7 +859,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam1.SetActive (true);
 	}
@@ -923,7 +923,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam2.SetActive (true);
 	}
@@ -987,7 +987,7 @@ public void HeroDamLabelFinal2()
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
 			f_skillGage =0;
-			f_skillBar.fillAmount=(f_skillGage*1/f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			
 			enemyDam3.SetActive (true);
 	}

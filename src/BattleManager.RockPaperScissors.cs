@@ -392,7 +392,7 @@ public partial class BattleManager : MonoBehaviour {
 		if (f_skillGage >= 10) {
 			f_skillGage = 10;
 		}
-		f_skillBar.fillAmount = (f_skillGage *1f / f_Full_skillGage);
+		f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 		// The monster gauge fills faster when gameModeNum is 2. Any other mode value adds nothing.
 		if (MainScene.instance.gameModeNum == 1) {
 			f_MskillGage = f_MskillGage + 0.5f;
@@ -403,7 +403,7 @@ public partial class BattleManager : MonoBehaviour {
 			f_MskillGage = 10;
 
 		}
-		f_MskillBar.fillAmount = (f_MskillGage *1f / f_Full_MskillGage);
+		f_MskillBar.fillAmount = f_MskillGage / f_Full_MskillGage;
 		//공격까지 딜레이
 		Invoke("FirstRSP", 1.2f);
 	}
@@ -630,12 +630,12 @@ public partial class BattleManager : MonoBehaviour {
 			if (f_MskillGage >= 10) {
 				f_MskillGage = 10;
 			}
-			f_MskillBar.fillAmount = (f_MskillGage *1f / f_Full_MskillGage);
+			f_MskillBar.fillAmount = f_MskillGage / f_Full_MskillGage;
 			f_skillGage = f_skillGage + 0.5f;
 			if (f_skillGage >= 10) {
 				f_skillGage = 10;
 			}
-			f_skillBar.fillAmount = (f_skillGage *1f / f_Full_skillGage);
+			f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
 			Invoke ("EnemyDamLabel", 0.6f);
 			// HP is tested after the update. At 0 or below the monster dies and the next turn is
 			// skipped, so DrawEnemyAttack is never queued for a dead monster.

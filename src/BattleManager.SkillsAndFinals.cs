@@ -172,7 +172,7 @@ public partial class BattleManager : MonoBehaviour {
 				EnemyDfnTwo = 1;
 			}
 			
-			EnemyDEFInB = (int)Mathf.Round(EnemyDfnTwo);
+			EnemyDEFInB = Mathf.Round(EnemyDfnTwo);
 			
 			// The buff lasts for this counter of 3.
 			E_defCountNum = 3;
@@ -199,7 +199,7 @@ public partial class BattleManager : MonoBehaviour {
 			
 			// Mathf.Round rounds halves to even: EnemyDfn 7 gives 10.5, which becomes 10; EnemyDfn
 			// 5 gives 7.5, which becomes 8.
-			EnemyDEFInB = (int)Mathf.Round(EnemyDfnFloat2);
+			EnemyDEFInB = Mathf.Round(EnemyDfnFloat2);
 
 			
 			
@@ -232,7 +232,7 @@ public partial class BattleManager : MonoBehaviour {
 		if(bonusDam <1) {
 			float EnemyAtkFloat = EnemyAtk;
 
-			EnemyATKInB = (int)Mathf.Round(EnemyAtkFloat);
+			EnemyATKInB = Mathf.Round(EnemyAtkFloat);
 
 			E_atkCountNum = 3;
 			E_atkLabel.text = string.Empty + E_atkCountNum;
@@ -250,7 +250,7 @@ public partial class BattleManager : MonoBehaviour {
 
 			float EnemyAtkFloat = EnemyAtk + EnemyAtk;
 			
-			EnemyATKInB = (int)Mathf.Round(EnemyAtkFloat);
+			EnemyATKInB = Mathf.Round(EnemyAtkFloat);
 			
 			E_atkCountNum = 3;
 			E_atkLabel.text = string.Empty + E_atkCountNum;

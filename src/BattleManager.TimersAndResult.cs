@@ -318,7 +318,7 @@ public partial class BattleManager : MonoBehaviour
             // the bar starts at just under full. For example, 10 - 0.016 gives a fill of about
             // 0.998.
             RSPTime_Delay -= Time.deltaTime;
-            RSPTimeBar.fillAmount = RSPTime_Delay * 1 / 10;
+            RSPTimeBar.fillAmount = RSPTime_Delay / 10;
 
         }
     }
@@ -347,7 +347,7 @@ public partial class BattleManager : MonoBehaviour
             }
             CCCTime_Delay -= Time.deltaTime;
             // Dividing by 5 means the bar is full when CCCTime_Delay is 5.
-            CCCTimeBar.fillAmount = CCCTime_Delay * 1 / 5;
+            CCCTimeBar.fillAmount = CCCTime_Delay / 5;
         }
     }
     public void CheckCCCTimeFail()
@@ -426,7 +426,7 @@ public partial class BattleManager : MonoBehaviour
             {
                 FNSTime_Delay -= Time.deltaTime;
             }
-            FNSTimeBar.fillAmount = FNSTime_Delay * 1 / 5;
+            FNSTimeBar.fillAmount = FNSTime_Delay / 5;
         }
     }
     public void CheckFNSTimeDraw()
@@ -624,7 +624,7 @@ public partial class BattleManager : MonoBehaviour
             {
                 FNSTime_Delay2 -= Time.deltaTime;
             }
-            FNSTimeBar.fillAmount = FNSTime_Delay2 * 1 / 5;
+            FNSTimeBar.fillAmount = FNSTime_Delay2 / 5;
         }
     }
 

@@ -486,9 +486,9 @@ public partial class BattleManager : MonoBehaviour
 
         //Hero
         bHeroLvLabel.text = "" + GameManager.instance.heroLv;
-        bHeroHpLabel.text = (float)GameManager.instance.heroHp + " / " + (float)GameManager.instance.FullHp;
+        bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
         // Multiplying by 1f forces float division. For example, 75 HP of 100 gives a bar of 0.75.
-        bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / (float)GameManager.instance.FullHp;
+        bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / GameManager.instance.FullHp;
 
         //Monster
         EnemyDEFInB = 0;
@@ -541,8 +541,8 @@ public partial class BattleManager : MonoBehaviour
 
         // Both gauges start empty. The full-gauge values must be non-zero, or the fill becomes
         // NaN.
-        f_skillBar.fillAmount = f_skillGage * 1f / f_Full_skillGage;
-        f_MskillBar.fillAmount = f_MskillGage * 1f / f_Full_MskillGage;
+        f_skillBar.fillAmount = f_skillGage / f_Full_skillGage;
+        f_MskillBar.fillAmount = f_MskillGage / f_Full_MskillGage;
 
         PowerUpObj.SetActive(false);
 
@@ -1113,8 +1113,8 @@ public partial class BattleManager : MonoBehaviour
         // This step restores HP to full, whatever damage was taken in the tutorial battle.
         GameManager.instance.heroHp = GameManager.instance.FullHp;
 
-        bHeroHpLabel.text = (float)GameManager.instance.heroHp+" / " + (float)GameManager.instance.FullHp;
-        bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / (float)GameManager.instance.FullHp;
+        bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
+        bHeroHpBar.fillAmount = GameManager.instance.heroHp * 1f / GameManager.instance.FullHp;
 
         Dialog.instance.CharactorAni[1].SetActive(false);
         Dialog.instance.CharactorAni[2].SetActive(false);
