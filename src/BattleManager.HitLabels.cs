@@ -43,16 +43,16 @@ public partial class BattleManager : MonoBehaviour {
 		// (int)(x+0.5f) rounds a non-negative buff half up: 2.5 → 3 and 2.4 → 2. A negative buff
 		// truncates toward zero instead, so -2.6 → -2. The stat labels below use the same
 		// rounding, so the shown Atk and Dfn match the numbers used here.
-		int H1Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
-							int H1DamFinal = H1Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+		int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+							int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 		{
 			// Damage below zero counts as zero, so a high defence never heals the target. heroHp
 			// itself has no floor.
-			if (H1DamFinal <=0)
-			{ H1DamFinal =0;
+			if (finalDam <=0)
+			{ finalDam =0;
 				}
-				heroDamNum2.text = "" + H1DamFinal;
-		 		GameManager.instance.heroHp = GameManager.instance.heroHp-H1DamFinal;
+				heroDamNum2.text = "" + finalDam;
+		 		GameManager.instance.heroHp = GameManager.instance.heroHp-finalDam;
 				
 		}
 		// Invoke with zero delay still runs later, not inline, so HeroDamLabel22 sees the HP and
@@ -62,14 +62,14 @@ public partial class BattleManager : MonoBehaviour {
 		
 		if (MonsterBloodAbsorb>=1)
 		{
-			// H1DamFinal was floored at zero above, so the drain can only raise EnemyHp, and by
+			// finalDam was floored at zero above, so the drain can only raise EnemyHp, and by
 			// exactly the damage dealt. EnemyHp is not capped at EnemyFullHp here.
-			EnemyHp= EnemyHp+H1DamFinal;
+			EnemyHp= EnemyHp+finalDam;
 		Invoke("EnemyHealLabel2",1);
 		
 		// This is set now, before EnemyHealLabel2 runs a second later, so that label shows this
 		// hit's amount.
-		enemyHealNum2.text = "" + H1DamFinal;
+		enemyHealNum2.text = "" + finalDam;
         
 		Invoke("HeroBloodAni",0);
 		}
@@ -77,10 +77,10 @@ public partial class BattleManager : MonoBehaviour {
 		bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 			bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
 			
-		int H1Atk  = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);		
-			bHeroAtkLabel.text = "" + H1Atk;
-		int H1Dfn = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
-			bHeroDfnLabel.text = "" + H1Dfn;
+		int heroAtkInbTotal  = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);		
+			bHeroAtkLabel.text = "" + heroAtkInbTotal;
+		int heroDefInbTotal = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
+			bHeroDfnLabel.text = "" + heroDefInbTotal;
 			
 			// Dividing by a float avoids integer division: 30 of 120 fills 0.25 rather than 0.
 			// FullHp must be non-zero.
@@ -127,17 +127,17 @@ public partial class BattleManager : MonoBehaviour {
 			HeroAttackMotion.GetComponent<Animator>().SetTrigger("Shock");
 		}
 		
-		int H1Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+		int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 							// Defence is subtracted before the ×8, and the floor comes after it.
 							// Attack 20 against defence 12 gives (20-12)*8 = 64, and any base at
 							// or below zero ends as 0. This path has no life drain.
-							int H1DamFinal = (H1Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f))*8;
+							int finalDam = (points - EnemyDfn-(int)(EnemyDEFInB+0.5f))*8;
 		{
-			if (H1DamFinal <=0)
-			{ H1DamFinal =0;
+			if (finalDam <=0)
+			{ finalDam =0;
 				}
-				heroDamNum2.text = "" + H1DamFinal;
-		 		GameManager.instance.heroHp = GameManager.instance.heroHp-H1DamFinal;
+				heroDamNum2.text = "" + finalDam;
+		 		GameManager.instance.heroHp = GameManager.instance.heroHp-finalDam;
 				
 		}
 		
@@ -148,10 +148,10 @@ public partial class BattleManager : MonoBehaviour {
 			bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 			bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
 			
-		int H1Atk  = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);		
-			bHeroAtkLabel.text = "" + H1Atk;
-		int H1Dfn = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
-			bHeroDfnLabel.text = "" + H1Dfn;
+		int heroAtkInbTotal  = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);		
+			bHeroAtkLabel.text = "" + heroAtkInbTotal;
+		int heroDefInbTotal = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
+			bHeroDfnLabel.text = "" + heroDefInbTotal;
 			
 			bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 			
@@ -195,18 +195,18 @@ public void HeroDamLabelFinal2()
 			HeroAttackMotion.GetComponent<Animator>().SetTrigger("Shock");
 		}
 		
-		float H2 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+		float totAtk = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 		
-		float H2_2= Mathf.Round(H2);
+		float totAtkFin= Mathf.Round(totAtk);
 		
 		// The cast binds before *5, so a total of 20 deals 100. Defence is not subtracted, so the
 		// floor below matters only when attack plus buff is at or below zero.
-		int H3 = (int)(H2_2+0.5f)*5;
+		int finalDam = (int)(totAtkFin+0.5f)*5;
 		
-		if (H3 <=0)
-		{ H3 = 0;}
-				heroDamNum2.text = "" + H3;
-		 		GameManager.instance.heroHp = GameManager.instance.heroHp - H3;
+		if (finalDam <=0)
+		{ finalDam = 0;}
+				heroDamNum2.text = "" + finalDam;
+		 		GameManager.instance.heroHp = GameManager.instance.heroHp - finalDam;
 		
 		MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
 		
@@ -215,10 +215,10 @@ public void HeroDamLabelFinal2()
 			bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 			bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
 			
-		int H2Atk  = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);		
-			bHeroAtkLabel.text = "" + H2Atk;
-		int H2Dfn = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
-			bHeroDfnLabel.text = "" + H2Dfn;
+		int heroAtkInbTotal  = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);		
+			bHeroAtkLabel.text = "" + heroAtkInbTotal;
+		int heroDefInbTotal = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
+			bHeroDfnLabel.text = "" + heroDefInbTotal;
 			
 			bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
 			
@@ -232,13 +232,13 @@ public void HeroDamLabelFinal2()
 	{
 		// This heals exactly the missing HP: FullHp 120 at heroHp 45 heals 75. If heroHp is
 		// already at or above FullHp, the amount floors to 0, so this never lowers HP.
-		int H1Dam = GameManager.instance.FullHp - GameManager.instance.heroHp;
+		int heal = GameManager.instance.FullHp - GameManager.instance.heroHp;
 		
 		{
-			if (H1Dam <=0)
-			{ H1Dam =0;}
-				heroFinalHealNum.text = "" + H1Dam;
-		 		GameManager.instance.heroHp = GameManager.instance.heroHp+H1Dam;
+			if (heal <=0)
+			{ heal =0;}
+				heroFinalHealNum.text = "" + heal;
+		 		GameManager.instance.heroHp = GameManager.instance.heroHp+heal;
 				
 		}
 		Invoke("HeroFinalHealLabel",0);
@@ -246,10 +246,10 @@ public void HeroDamLabelFinal2()
 			bHeroLvLabel.text = "" + GameManager.instance.heroLv;
 			bHeroHpLabel.text = GameManager.instance.heroHp + " / " + GameManager.instance.FullHp;
 			
-		int H1Atk  = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);		
-			bHeroAtkLabel.text = "" + H1Atk;
-		int H1Dfn = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
-			bHeroDfnLabel.text = "" + H1Dfn;
+		int heroAtkInbTotal  = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);		
+			bHeroAtkLabel.text = "" + heroAtkInbTotal;
+		int heroDefInbTotal = GameManager.instance.totalDef + (int)(heroDEFInB+0.5f);		
+			bHeroDfnLabel.text = "" + heroDefInbTotal;
 		
 		
 			bHeroHpBar.fillAmount = GameManager.instance.heroHp / (float)GameManager.instance.FullHp;
@@ -272,49 +272,49 @@ public void HeroDamLabelFinal2()
 		// unchanged, but the labels are still refreshed and the number object is still shown.
 		if (bonusDam==0)
 		{
-			int H1Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
-							int H1DamFinal = H1Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+							int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			// An active attack cancel zeroes the hit after it has been worked out. AtkCancel plays
 			// on every hit it stops, with or without the bonus.
 			if (MonsterAtkCancel>=1)
 			{
-				H1DamFinal = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H1DamFinal <=0)
-				{ H1DamFinal =0;}
-				enemyDamNum1.text = ""+H1DamFinal;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum1.text = ""+finalDam;
 		 		// EnemyHp may go below zero here, and this method does not test for death.
-		 		EnemyHp = EnemyHp-H1DamFinal;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float pointsNum = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
 			// Mathf.Round rounds halves to the even number, so the bonus is half the attack
 			// rounded that way. Attack 25 gives 12.5 → 12 and a total of 37 before defence; attack
 			// 27 gives 13.5 → 14 and a total of 41.
-			float H1_2_2 = Mathf.Round(H1_2_1*0.5f);
+			float halfToNum = Mathf.Round(pointsNum*0.5f);
 			
-			int H1_2_3 = (int)H1_2_2;
-							int H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+H1_2_3;
-			int H1_2_5 = H1_2_4 - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int halfToInt = (int)halfToNum;
+							int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+halfToInt;
+			int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H1_2_5 = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H1_2_5 <=0)
-				{ H1_2_5 =0;}
-				enemyDamNum1.text = ""+H1_2_5;
-		 		EnemyHp = EnemyHp-H1_2_5;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum1.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		
@@ -322,10 +322,10 @@ public void HeroDamLabelFinal2()
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
 		// The shown defence is base plus rounded buff, the same sum the damage formula subtracts.
-		int H1Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H1Dfn;
-		int H1Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H1Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -342,45 +342,45 @@ public void HeroDamLabelFinal2()
 		if (bonusDam==0)
 		{
 			
-			int H2Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
-							int H2DamFinal = H2Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+							int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 				
 			if (MonsterAtkCancel>=1)
 			{
-				H2DamFinal = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 				
 				
 			{
-				if (H2DamFinal <=0)
-				{ H2DamFinal =0;}
-				enemyDamNum2.text = ""+H2DamFinal;
-		 		EnemyHp = EnemyHp-H2DamFinal;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum2.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float pointsNum = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1*0.5f);
+			float halfToNum = Mathf.Round(pointsNum*0.5f);
 			
-			int H1_2_3 = (int)H1_2_2;
-							int H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+H1_2_3;
-			int H2Dam = H1_2_4 - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int halfToInt = (int)halfToNum;
+							int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+halfToInt;
+			int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H2Dam = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 				
 				
 			{
-				if (H2Dam <=0)
-				{ H2Dam =0;}
-				enemyDamNum2.text = ""+H2Dam;
-		 		EnemyHp = EnemyHp-H2Dam;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum2.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		 	
@@ -388,10 +388,10 @@ public void HeroDamLabelFinal2()
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H2Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H2Dfn;
-		int H2Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H2Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -408,43 +408,43 @@ public void HeroDamLabelFinal2()
 		if (bonusDam==0)
 		{
 			
-			int H3Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
-							int H3DamFinal = H3Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+							int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 				
 			if (MonsterAtkCancel>=1)
 			{
-				H3DamFinal = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H3DamFinal <=0)
-				{ H3DamFinal =0;}
-				enemyDamNum3.text = ""+H3DamFinal;
-		 		EnemyHp = EnemyHp-H3DamFinal;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum3.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float pointsNum = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1*0.5f);
+			float halfToNum = Mathf.Round(pointsNum*0.5f);
 			
-			int H1_2_3 = (int)H1_2_2;
-							int H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+H1_2_3;
-			int H3Dam = H1_2_4 - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int halfToInt = (int)halfToNum;
+							int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+halfToInt;
+			int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H3Dam = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H3Dam <=0)
-				{ H3Dam =0;}
-				enemyDamNum3.text = ""+H3Dam;
-		 		EnemyHp = EnemyHp-H3Dam;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum3.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		 	 
@@ -452,10 +452,10 @@ public void HeroDamLabelFinal2()
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H3Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H3Dfn;
-		int H3Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H3Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -470,43 +470,43 @@ public void HeroDamLabelFinal2()
 		
 		if (bonusDam==0)
 		{
-			int H3Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
-							int H3DamFinal = H3Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+							int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 				
 			if (MonsterAtkCancel>=1)
 			{
-				H3DamFinal = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H3DamFinal <=0)
-				{ H3DamFinal =0;}
-				enemyDamNum4.text = ""+H3DamFinal;
-		 		EnemyHp = EnemyHp-H3DamFinal;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum4.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float pointsNum = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1*0.5f);
+			float halfToNum = Mathf.Round(pointsNum*0.5f);
 			
-			int H1_2_3 = (int)H1_2_2;
-							int H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+H1_2_3;
-			int H3Dam = H1_2_4 - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int halfToInt = (int)halfToNum;
+							int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+halfToInt;
+			int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H3Dam = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H3Dam <=0)
-				{ H3Dam =0;}
-				enemyDamNum4.text = ""+H3Dam;
-		 		EnemyHp = EnemyHp-H3Dam;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum4.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		 	
@@ -514,10 +514,10 @@ public void HeroDamLabelFinal2()
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H3Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H3Dfn;
-		int H3Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H3Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -532,45 +532,45 @@ public void HeroDamLabelFinal2()
 		
 		if (bonusDam==0)
 		{
-			int H4Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
-							int H4DamFinal = H4Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+							int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H4DamFinal = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			
 			{
-				if (H4DamFinal <=0)
-				{ H4DamFinal =0;}
-				enemyDamNum5.text = ""+H4DamFinal;
-		 		EnemyHp = EnemyHp-H4DamFinal;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum5.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float pointsNum = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1*0.5f);
+			float halfToNum = Mathf.Round(pointsNum*0.5f);
 			
-			int H1_2_3 = (int)H1_2_2;
-							int H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+H1_2_3;
-			int H4Dam = H1_2_4 - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int halfToInt = (int)halfToNum;
+							int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+halfToInt;
+			int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H4Dam = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			
 			{
-				if (H4Dam <=0)
-				{ H4Dam =0;}
-				enemyDamNum5.text = ""+H4Dam;
-		 		EnemyHp = EnemyHp-H4Dam;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum5.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		 	 
@@ -578,10 +578,10 @@ public void HeroDamLabelFinal2()
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H4Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H4Dfn;
-		int H4Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H4Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -595,45 +595,45 @@ public void HeroDamLabelFinal2()
 	{
 		if (bonusDam==0)
 		{
-			int H5Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
-							int H5DamFinal = H5Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+							int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 				
 			if (MonsterAtkCancel>=1)
 			{
-				H5DamFinal = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			
 			{
-				if (H5DamFinal <=0)
-				{ H5DamFinal =0;}
-				enemyDamNum6.text = ""+H5DamFinal;
-		 		EnemyHp = EnemyHp-H5DamFinal;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum6.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float pointsNum = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1*0.5f);
+			float halfToNum = Mathf.Round(pointsNum*0.5f);
 			
-			int H1_2_3 = (int)H1_2_2;
-							int H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+H1_2_3;
-			int H5Dam = H1_2_4 - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int halfToInt = (int)halfToNum;
+							int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+halfToInt;
+			int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H5Dam = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			
 			{
-				if (H5Dam <=0)
-				{ H5Dam =0;}
-				enemyDamNum6.text = ""+H5Dam;
-		 		EnemyHp = EnemyHp-H5Dam;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum6.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		 	 
@@ -641,10 +641,10 @@ public void HeroDamLabelFinal2()
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H5Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H5Dfn;
-		int H5Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H5Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -658,45 +658,45 @@ public void HeroDamLabelFinal2()
 	{
 		if (bonusDam==0)
 		{
-			int H5Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
-							int H5DamFinal = H5Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+							int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 				
 			if (MonsterAtkCancel>=1)
 			{
-				H5DamFinal = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			
 			{
-				if (H5DamFinal <=0)
-				{ H5DamFinal =0;}
-				enemyDamNum7.text = ""+H5DamFinal;
-		 		EnemyHp = EnemyHp-H5DamFinal;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum7.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float pointsNum = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1*0.5f);
+			float halfToNum = Mathf.Round(pointsNum*0.5f);
 			
-			int H1_2_3 = (int)H1_2_2;
-							int H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+H1_2_3;
-			int H5Dam = H1_2_4 - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int halfToInt = (int)halfToNum;
+							int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+halfToInt;
+			int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H5Dam = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			
 			{
-				if (H5Dam <=0)
-				{ H5Dam =0;}
-				enemyDamNum7.text = ""+H5Dam;
-		 		EnemyHp = EnemyHp-H5Dam;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum7.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		 	 
@@ -704,10 +704,10 @@ public void HeroDamLabelFinal2()
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H5Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H5Dfn;
-		int H5Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H5Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -721,47 +721,47 @@ public void HeroDamLabelFinal2()
 	{
 		if (bonusDam==0)
 		{
-			int H6Dam = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
-							int H6DamFinal = H6Dam - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+							int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 				
 			if (MonsterAtkCancel>=1)
 			{
-				H6DamFinal = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			
 			
 			{
-				if (H6DamFinal <=0)
-				{ H6DamFinal =0;}
-				enemyDamNum8.text = ""+H6DamFinal;
-		 		EnemyHp = EnemyHp-H6DamFinal;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum8.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float pointsNum = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1*0.5f);
+			float halfToNum = Mathf.Round(pointsNum*0.5f);
 			
-			int H1_2_3 = (int)H1_2_2;
-							int H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+H1_2_3;
-			int H6Dam = H1_2_4 - EnemyDfn-(int)(EnemyDEFInB+0.5f);
+			int halfToInt = (int)halfToNum;
+							int points = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f)+halfToInt;
+			int finalDam = points - EnemyDfn-(int)(EnemyDEFInB+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H6Dam = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			
 			
 			{
-				if (H6Dam <=0)
-				{ H6Dam =0;}
-				enemyDamNum8.text = ""+H6Dam;
-		 		EnemyHp = EnemyHp-H6Dam;
+				if (finalDam <=0)
+				{ finalDam =0;}
+				enemyDamNum8.text = ""+finalDam;
+		 		EnemyHp = EnemyHp-finalDam;
 		}
 		}
 		 	 
@@ -769,10 +769,10 @@ public void HeroDamLabelFinal2()
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H6Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H6Dfn;
-		int H6Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H6Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -801,60 +801,60 @@ public void HeroDamLabelFinal2()
 		
 		if (bonusDam==0)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float totAtk = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1);
+			float totAtkFin = Mathf.Round(totAtk);
 			
-			// H1_2_2 is already a whole number, so adding 0.5 and truncating leaves it unchanged.
+			// totAtkFin is already a whole number, so adding 0.5 and truncating leaves it unchanged.
 			// The hit is plain attack plus rounded buff, with no enemy defence taken off.
-			int H1_2_3 = (int)(H1_2_2+0.5f);
+			int totAtkFin2 = (int)(totAtkFin+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H1_2_3 = 0;
+				totAtkFin2 = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H1_2_3 <=0)
-				{ H1_2_3 =0;}
-				enemyDamNum1.text = ""+H1_2_3;
-		 		EnemyHp = EnemyHp-H1_2_3;
+				if (totAtkFin2 <=0)
+				{ totAtkFin2 =0;}
+				enemyDamNum1.text = ""+totAtkFin2;
+		 		EnemyHp = EnemyHp-totAtkFin2;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float totAtk = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
 			// The bonus hit is 1.5× attack, rounded half-to-even by Mathf.Round: 25 → 37.5 → 38,
 			// and 27 → 40.5 → 40. Enemy defence is not subtracted on this path.
-			float H1_2_5 = H1_2_4+ H1_2_4*0.5f;
+			float totAtkBonus = totAtk+ totAtk*0.5f;
 			
-			float H1_2_6 = Mathf.Round(H1_2_5);
+			float totAtkFin = Mathf.Round(totAtkBonus);
 			
-			int H1_2_7 = (int)(H1_2_6+0.5f);
+			int totAtkFin2 = (int)(totAtkFin+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H1_2_7 = 0;
+				totAtkFin2 = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H1_2_7 <=0)
-				{ H1_2_7 =0;}
-				enemyDamNum1.text = ""+H1_2_7;
-		 		EnemyHp = EnemyHp-H1_2_7;
+				if (totAtkFin2 <=0)
+				{ totAtkFin2 =0;}
+				enemyDamNum1.text = ""+totAtkFin2;
+		 		EnemyHp = EnemyHp-totAtkFin2;
 		}
 		}
 		
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H1Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H1Dfn;
-		int H1Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H1Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -869,56 +869,56 @@ public void HeroDamLabelFinal2()
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 		if (bonusDam==0)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float totAtk = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1);
+			float totAtkFin = Mathf.Round(totAtk);
 			
-			int H1_2_3 = (int)(H1_2_2+0.5f);
+			int totAtkFin2 = (int)(totAtkFin+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H1_2_3 = 0;
+				totAtkFin2 = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H1_2_3 <=0)
-				{ H1_2_3 =0;}
-				enemyDamNum2.text = ""+H1_2_3;
-		 		EnemyHp = EnemyHp-H1_2_3;
+				if (totAtkFin2 <=0)
+				{ totAtkFin2 =0;}
+				enemyDamNum2.text = ""+totAtkFin2;
+		 		EnemyHp = EnemyHp-totAtkFin2;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float totAtk = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_5 = H1_2_4+ H1_2_4*0.5f;
+			float totAtkBonus = totAtk+ totAtk*0.5f;
 			
-			float H1_2_6 = Mathf.Round(H1_2_5);
+			float totAtkFin = Mathf.Round(totAtkBonus);
 			
-			int H1_2_7 = (int)(H1_2_6+0.5f);
+			int totAtkFin2 = (int)(totAtkFin+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H1_2_7 = 0;
+				totAtkFin2 = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H1_2_7 <=0)
-				{ H1_2_7 =0;}
-				enemyDamNum2.text = ""+H1_2_7;
-		 		EnemyHp = EnemyHp-H1_2_7;
+				if (totAtkFin2 <=0)
+				{ totAtkFin2 =0;}
+				enemyDamNum2.text = ""+totAtkFin2;
+		 		EnemyHp = EnemyHp-totAtkFin2;
 		}
 		}
 		
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H1Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H1Dfn;
-		int H1Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H1Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
@@ -933,56 +933,56 @@ public void HeroDamLabelFinal2()
 		EnemyNumB[EnemyListNum].GetComponent<Animator>().SetTrigger("Shock");
 		if (bonusDam==0)
 		{
-			float H1_2_1 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float totAtk = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_2 = Mathf.Round(H1_2_1);
+			float totAtkFin = Mathf.Round(totAtk);
 			
-			int H1_2_3 = (int)(H1_2_2+0.5f);
+			int totAtkFin2 = (int)(totAtkFin+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H1_2_3 = 0;
+				totAtkFin2 = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H1_2_3 <=0)
-				{ H1_2_3 =0;}
-				enemyDamNum3.text = ""+H1_2_3;
-		 		EnemyHp = EnemyHp-H1_2_3;
+				if (totAtkFin2 <=0)
+				{ totAtkFin2 =0;}
+				enemyDamNum3.text = ""+totAtkFin2;
+		 		EnemyHp = EnemyHp-totAtkFin2;
 		}
 		}
 		else if (bonusDam==1)
 		{
-			float H1_2_4 = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
+			float totAtk = GameManager.instance.totalAtk + (int)(heroATKInB+0.5f);
 			
-			float H1_2_5 = H1_2_4+ H1_2_4*0.5f;
+			float totAtkBonus = totAtk+ totAtk*0.5f;
 			
-			float H1_2_6 = Mathf.Round(H1_2_5);
+			float totAtkFin = Mathf.Round(totAtkBonus);
 			
-			int H1_2_7 = (int)(H1_2_6+0.5f);
+			int totAtkFin2 = (int)(totAtkFin+0.5f);
 			
 			if (MonsterAtkCancel>=1)
 			{
-				H1_2_7 = 0;
+				totAtkFin2 = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 				}
 			
 			{
-				if (H1_2_7 <=0)
-				{ H1_2_7 =0;}
-				enemyDamNum3.text = ""+H1_2_7;
-		 		EnemyHp = EnemyHp-H1_2_7;
+				if (totAtkFin2 <=0)
+				{ totAtkFin2 =0;}
+				enemyDamNum3.text = ""+totAtkFin2;
+		 		EnemyHp = EnemyHp-totAtkFin2;
 		}
 		}
 		
 			bMLvLabel.text = "" + EnemyLv;
 			bMHpLabel.text = EnemyHp + " / " + EnemyFullHp;
 			
-		int H1Dfn = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
-			bMDfnLabel.text = "" + H1Dfn;
-		int H1Atk  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
-			bMAtkLabel.text = "" + H1Atk;
+		int enemyDefInbTotal = EnemyDfn+(int)(EnemyDEFInB+0.5f);		
+			bMDfnLabel.text = "" + enemyDefInbTotal;
+		int enemyAtkInbTotal  = EnemyAtk + (int)(EnemyATKInB+0.5f);		
+			bMAtkLabel.text = "" + enemyAtkInbTotal;
 		
 			bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			
