@@ -205,9 +205,9 @@ public partial class BattleManager : MonoBehaviour {
 
 			// The hero returns with 10% of full HP, rounded. FullHp 154 gives 15.4, which is
 			// stored as 15.
-			float temp = Mathf.Round (GameManager.instance.FullHp * 0.1f);
-			int temp2 = (int)temp;
-			PlayerPrefs.SetInt ("MainHeroHp", temp2);
+			float restHpNum = Mathf.Round (GameManager.instance.FullHp * 0.1f);
+			int restHp = (int)restHpNum;
+			PlayerPrefs.SetInt ("MainHeroHp", restHp);
 		}
 	}
 

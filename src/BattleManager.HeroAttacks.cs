@@ -58,10 +58,10 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			// The bonus is half of the buffed attack rounded by Mathf.Round, which rounds .5 to
 			// the even neighbour: attack 25 gives 12.5, which becomes 12, so the total is 37.
-			float bonus1 = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.5f);
-			int bonus2 = (int)bonus1;
+			float halfToNum = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.5f);
+			int halfToInt = (int)halfToNum;
 			
-			int points = GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f) + bonus2;
+			int points = GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f) + halfToInt;
 			int finalDam = points - EnemyDfn - (int)(EnemyDEFInB + 0.5f) ;
 			
 			if(MonsterAtkCancel >= 1)
@@ -611,25 +611,25 @@ public partial class BattleManager : MonoBehaviour {
 		{
 			// Scissors ignores monster defence and deals 80% of buffed attack, rounded; attack 25
 			// gives 20.
-			float ee = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.8f);
-			int bb = (int)ee;
+			float skillAtkNum = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.8f);
+			int finalDam = (int)skillAtkNum;
 			if(MonsterAtkCancel >= 1)
 			{
-				bb = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 			}
 
-			if(bb <= 0)
+			if(finalDam <= 0)
 			{
-				bb = 0;
+				finalDam = 0;
 			}
 			if(MonsterReflect >= 1)
 			{
 				Invoke("HeroDamLabel2", 1.2f);
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
 			}
-			enemyDamNum.text = ""+bb;
-			EnemyHp = EnemyHp - bb;
+			enemyDamNum.text = ""+finalDam;
+			EnemyHp = EnemyHp - finalDam;
 		
 			bMLvLabel.text = ""+EnemyLv;
 			bMHpLabel.text = EnemyHp+" / "+EnemyFullHp;
@@ -644,31 +644,30 @@ public partial class BattleManager : MonoBehaviour {
 
 		else if (bonusDam == 1)
 		{
-			float bonus1 = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.8f);
+			float skillAtkNum = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.8f);
 			// The bonus is half of the already rounded 80% value, rounded again: 20 gives 10, so
 			// the total is 30.
-			float bonus2 = Mathf.Round(bonus1* 0.5f);
-			int bonus3 = (int)bonus2;
-			float bb = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.8f);
-			int cc = (int)bb + bonus3;
+			float halfToNum = Mathf.Round(skillAtkNum* 0.5f);
+			int halfToInt = (int)halfToNum;
+			int finalDam = (int)skillAtkNum + halfToInt;
 
 			if(MonsterAtkCancel >= 1)
 			{
-				cc = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 			}
 
-			if(cc <= 0)
+			if(finalDam <= 0)
 			{
-				cc = 0;
+				finalDam = 0;
 			}
 			if(MonsterReflect >= 1)
 			{
 				Invoke("HeroDamLabel2", 1.2f);
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
 			}
-			enemyDamNum.text = ""+cc;
-			EnemyHp = EnemyHp - cc;
+			enemyDamNum.text = ""+finalDam;
+			EnemyHp = EnemyHp - finalDam;
 		
 			bMLvLabel.text = ""+EnemyLv;
 			bMHpLabel.text = EnemyHp+" / "+EnemyFullHp;
@@ -711,30 +710,30 @@ public partial class BattleManager : MonoBehaviour {
 
 		if(bonusDam == 0)
 		{
-			float ee = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 1.3f);
-			int bb = (int)ee;
+			float skillAtkNum = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 1.3f);
+			int skillAtk = (int)skillAtkNum;
 			// Beam multiplies attack by 1.3 and rounds before subtracting defence: attack 25 gives
 			// 32.5, which rounds to 32; with defence 10 that deals 22.
-			float dd = Mathf.Round(bb - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
-			int ff = (int)dd;
+			float finalDamNum = Mathf.Round(skillAtk - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
+			int finalDam = (int)finalDamNum;
 
 			if(MonsterAtkCancel >= 1)
 			{
-				ff = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 			}
 
-			if(ff <= 0)
+			if(finalDam <= 0)
 			{
-				ff = 0;
+				finalDam = 0;
 			}
 			if(MonsterReflect >= 1)
 			{
 				Invoke("HeroDamLabel2", 1.2f);
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
 			}
-			enemyDamNum.text = ""+ff;
-			EnemyHp = EnemyHp - ff;
+			enemyDamNum.text = ""+finalDam;
+			EnemyHp = EnemyHp - finalDam;
 		
 			bMLvLabel.text = ""+EnemyLv;
 			bMHpLabel.text = EnemyHp+" / "+EnemyFullHp;
@@ -748,33 +747,32 @@ public partial class BattleManager : MonoBehaviour {
 
 		else if (bonusDam == 1)
 		{
-			float bonus1 = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 1.3f);
-			float bonus2 = Mathf.Round(bonus1* 0.5f);
-			int bonus3 = (int)bonus2;
-			float bb = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 1.3f);
-			int cc = (int)bb + bonus3;
+			float skillAtkNum = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 1.3f);
+			float halfToNum = Mathf.Round(skillAtkNum* 0.5f);
+			int halfToInt = (int)halfToNum;
+			int skillAtk = (int)skillAtkNum + halfToInt;
 			// In the bonus branch defence is subtracted after the bonus is added, so only the
 			// attack part is raised by half.
-			float dd = Mathf.Round(cc - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
-			int ee = (int)dd;
+			float finalDamNum = Mathf.Round(skillAtk - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
+			int finalDam = (int)finalDamNum;
 
 			if(MonsterAtkCancel >= 1)
 			{
-				ee = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 			}
 
-			if(ee <= 0)
+			if(finalDam <= 0)
 			{
-				ee = 0;
+				finalDam = 0;
 			}
 			if(MonsterReflect >= 1)
 			{
 				Invoke("HeroDamLabel2", 1.2f);
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
 			}
-			enemyDamNum.text = ""+ee;
-			EnemyHp = EnemyHp - ee;
+			enemyDamNum.text = ""+finalDam;
+			EnemyHp = EnemyHp - finalDam;
 		
 			bMLvLabel.text = ""+EnemyLv;
 			bMHpLabel.text = EnemyHp+" / "+EnemyFullHp;
@@ -818,21 +816,21 @@ public partial class BattleManager : MonoBehaviour {
 		if(bonusDam == 0)
 		{
 			// Blood deals triple attack minus defence, and the hero pays 10% of max HP.
-			float ee = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 3);
-			int bb = (int)ee;
-			float dd = Mathf.Round(bb - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
-			int ff = (int)dd;
+			float skillAtkNum = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 3);
+			int skillAtk = (int)skillAtkNum;
+			float finalDamNum = Mathf.Round(skillAtk - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
+			int finalDam = (int)finalDamNum;
 
 
 			if(MonsterAtkCancel >= 1)
 			{
-				ff = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 			}
 
-			if(ff <= 0)
+			if(finalDam <= 0)
 			{
-				ff = 0;
+				finalDam = 0;
 			}
 			if(MonsterReflect >= 1)
 			{
@@ -840,8 +838,8 @@ public partial class BattleManager : MonoBehaviour {
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
 			}
 			// Blood writes to its own damage label, shown by EnemyDamLabelBlood.
-			enemyDamNum9.text = ""+ff;
-			EnemyHp = EnemyHp - ff;
+			enemyDamNum9.text = ""+finalDam;
+			EnemyHp = EnemyHp - finalDam;
 		
 			bMLvLabel.text = ""+EnemyLv;
 			bMHpLabel.text = EnemyHp+" / "+EnemyFullHp;
@@ -855,31 +853,30 @@ public partial class BattleManager : MonoBehaviour {
 
 		else if (bonusDam == 1)
 		{
-			float bonus1 = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 3);
-			float bonus2 = Mathf.Round(bonus1* 0.5f);
-			int bonus3 = (int)bonus2;
-			float bb = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 3);
-			int cc = (int)bb + bonus3;
-			float dd = Mathf.Round(cc - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
-			int ee = (int)dd;
+			float skillAtkNum = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 3);
+			float halfToNum = Mathf.Round(skillAtkNum* 0.5f);
+			int halfToInt = (int)halfToNum;
+			int skillAtk = (int)skillAtkNum + halfToInt;
+			float finalDamNum = Mathf.Round(skillAtk - EnemyDfn - (int)(EnemyDEFInB + 0.5f));
+			int finalDam = (int)finalDamNum;
 
 			if(MonsterAtkCancel >= 1)
 			{
-				ee = 0;
+				finalDam = 0;
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("AtkCancel");
 			}
 
-			if(ee <= 0)
+			if(finalDam <= 0)
 			{
-				ee = 0;
+				finalDam = 0;
 			}
 			if(MonsterReflect >= 1)
 			{
 				Invoke("HeroDamLabel2", 1.2f);
 				MonsterFinalEffect.GetComponent<Animator>().SetTrigger("Reflect");
 			}
-			enemyDamNum9.text = ""+ee;
-			EnemyHp = EnemyHp - ee;
+			enemyDamNum9.text = ""+finalDam;
+			EnemyHp = EnemyHp - finalDam;
 		
 			bMLvLabel.text = ""+EnemyLv;
 			bMHpLabel.text = EnemyHp+" / "+EnemyFullHp;
@@ -912,11 +909,11 @@ public partial class BattleManager : MonoBehaviour {
 
 		// The HP cost is not floored, so this self-damage can drop the hero to 0 or below; the
 		// death check runs in FirstRSP.
-		float p5 = Mathf.Round(GameManager.instance.FullHp* 0.1f);
-		int p6 = (int)p5;
-		GameManager.instance.heroHp -= p6;
+		float hpCostNum = Mathf.Round(GameManager.instance.FullHp* 0.1f);
+		int hpCost = (int)hpCostNum;
+		GameManager.instance.heroHp -= hpCost;
 
-		heroDamNum.text = ""+p6;
+		heroDamNum.text = ""+hpCost;
 		Invoke("HeroDamLabel", 0.7f);
 
 		bHeroHpLabel.text = GameManager.instance.heroHp+" / "+GameManager.instance.FullHp;
@@ -930,10 +927,10 @@ public partial class BattleManager : MonoBehaviour {
 		
 		if(bonusDam == 0)
 		{
-			float aa = GameManager.instance.totalDef;
+			float defBuff = GameManager.instance.totalDef;
 			// The defend buff adds the hero's whole base defence for 3 counts, doubling shown
 			// defence; with the bonus it adds 1.5 times base.
-			heroDEFInB = Mathf.Round(aa);
+			heroDEFInB = Mathf.Round(defBuff);
 			H_defCountNum = 3;
 			defLabel.text = ""+H_defCountNum;
 			heroHealNum.text = ""+heroDEFInB;
@@ -943,8 +940,8 @@ public partial class BattleManager : MonoBehaviour {
 		}
 		else if(bonusDam == 1)
 		{
-			float aa = GameManager.instance.totalDef + GameManager.instance.totalDef*0.5f;
-			heroDEFInB = Mathf.Round(aa);
+			float defBuff = GameManager.instance.totalDef + GameManager.instance.totalDef*0.5f;
+			heroDEFInB = Mathf.Round(defBuff);
 			H_defCountNum = 3;
 			defLabel.text = ""+H_defCountNum;
 			heroHealNum.text = ""+heroDEFInB;
@@ -967,11 +964,11 @@ public partial class BattleManager : MonoBehaviour {
 
 		if(bonusDam == 0)
 		{
-			float aa = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.7f);
-			int bb = (int)aa;
+			float healNum = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.7f);
+			int heal = (int)healNum;
 
-			heroFinalHealNum.text = ""+bb;
-			GameManager.instance.heroHp += bb;
+			heroFinalHealNum.text = ""+heal;
+			GameManager.instance.heroHp += heal;
 			if(GameManager.instance.heroHp >= GameManager.instance.FullHp)
 			{
 				GameManager.instance.heroHp = GameManager.instance.FullHp;
@@ -979,14 +976,14 @@ public partial class BattleManager : MonoBehaviour {
 		}
 		else if(bonusDam == 1)
 		{
-			float aa = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.7f);
+			float healNum = Mathf.Round((GameManager.instance.totalAtk + (int)(heroATKInB + 0.5f)) * 0.7f);
 			// The bonus adds half on top of the 70% amount: attack 20 gives 14 normally and 21
 			// with the bonus.
-			float bb = Mathf.Round(aa + aa* 0.5f);
-			int cc = (int)bb;
+			float bonusHealNum = Mathf.Round(healNum + healNum* 0.5f);
+			int heal = (int)bonusHealNum;
 
-			heroFinalHealNum.text = ""+cc;
-			GameManager.instance.heroHp += cc;
+			heroFinalHealNum.text = ""+heal;
+			GameManager.instance.heroHp += heal;
 			if(GameManager.instance.heroHp >= GameManager.instance.FullHp)
 			{
 				GameManager.instance.heroHp = GameManager.instance.FullHp;
@@ -1012,10 +1009,10 @@ public partial class BattleManager : MonoBehaviour {
 
 		if(bonusDam == 0)
 		{
-			float aa = GameManager.instance.totalAtk;
+			float atkBuff = GameManager.instance.totalAtk;
 			// The attack buff mirrors Defend: it adds base attack for 3 counts, or 1.5 times base
 			// with the bonus.
-			heroATKInB = Mathf.Round(aa);
+			heroATKInB = Mathf.Round(atkBuff);
 			H_atkCountNum = 3;
 			atkLabel.text = ""+H_atkCountNum;
 			heroAtkNum.text = ""+heroATKInB;
@@ -1024,8 +1021,8 @@ public partial class BattleManager : MonoBehaviour {
 		}
 		else if (bonusDam == 1)
 		{
-			float aa = GameManager.instance.totalAtk + GameManager.instance.totalAtk*0.5f;
-			heroATKInB = Mathf.Round(aa);
+			float atkBuff = GameManager.instance.totalAtk + GameManager.instance.totalAtk*0.5f;
+			heroATKInB = Mathf.Round(atkBuff);
 			H_atkCountNum = 3;
 			atkLabel.text = ""+H_atkCountNum;
 			heroAtkNum.text = ""+heroATKInB;

@@ -583,10 +583,10 @@ public partial class BattleManager : MonoBehaviour {
 				EnemyHp = EnemyHp - enemyDam;
 				bMLvLabel.text = "" + EnemyLv;
 				bMHpLabel.text = EnemyHp +" / "+ EnemyFullHp;
-				int TotalDEF =EnemyDfn + (int)(EnemyDEFInB+0.5f);
-				bMDfnLabel.text = "" + TotalDEF;
-				int TotalATK2 =EnemyAtk + (int)(EnemyATKInB+0.5f);
-				bMAtkLabel.text = "" + TotalATK2;
+				int enemyDefInbTotal =EnemyDfn + (int)(EnemyDEFInB+0.5f);
+				bMDfnLabel.text = "" + enemyDefInbTotal;
+				int enemyAtkInbTotal =EnemyAtk + (int)(EnemyATKInB+0.5f);
+				bMAtkLabel.text = "" + enemyAtkInbTotal;
 				bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 
 
@@ -616,10 +616,10 @@ public partial class BattleManager : MonoBehaviour {
 				EnemyHp = EnemyHp - enemyDam;
 				bMLvLabel.text = "" + EnemyLv;
 				bMHpLabel.text = EnemyHp +" / "+ EnemyFullHp;
-				int TotalDEF =EnemyDfn + (int)(EnemyDEFInB+0.5f);
-				bMDfnLabel.text = "" + TotalDEF;
-				int TotalATK2 =EnemyAtk + (int)(EnemyATKInB+0.5f);
-				bMAtkLabel.text = "" + TotalATK2;
+				int enemyDefInbTotal =EnemyDfn + (int)(EnemyDEFInB+0.5f);
+				bMDfnLabel.text = "" + enemyDefInbTotal;
+				int enemyAtkInbTotal =EnemyAtk + (int)(EnemyATKInB+0.5f);
+				bMAtkLabel.text = "" + enemyAtkInbTotal;
 				bMHpBar.fillAmount = EnemyHp / (float)EnemyFullHp;
 			}
 			if (MainScene.instance.gameModeNum == 1) {

@@ -166,13 +166,13 @@ public partial class BattleManager : MonoBehaviour {
 
 		// 4/5 normal defence buff equal to EnemyDfn, 1/5 critical at 1.5x. Both are at least 1.
 		if(randomValue <= 3) {
-			float EnemyDfnTwo = EnemyDfn;
+			float defBuff = EnemyDfn;
 			
-			if(EnemyDfnTwo <= 1) {
-				EnemyDfnTwo = 1;
+			if(defBuff <= 1) {
+				defBuff = 1;
 			}
 			
-			EnemyDEFInB = Mathf.Round(EnemyDfnTwo);
+			EnemyDEFInB = Mathf.Round(defBuff);
 			
 			// The buff lasts for this counter of 3.
 			E_defCountNum = 3;
@@ -191,15 +191,15 @@ public partial class BattleManager : MonoBehaviour {
 		}else if(randomValue >= 4) {
 			CriticalLabel.SetActive(true);
 
-			float EnemyDfnFloat2 = EnemyDfn + EnemyDfn * 0.5f;
+			float defBuff = EnemyDfn + EnemyDfn * 0.5f;
 			
-			if(EnemyDfnFloat2 <= 1) {
-				EnemyDfnFloat2 = 1;
+			if(defBuff <= 1) {
+				defBuff = 1;
 			}
 			
 			// Mathf.Round rounds halves to even: EnemyDfn 7 gives 10.5, which becomes 10; EnemyDfn
 			// 5 gives 7.5, which becomes 8.
-			EnemyDEFInB = Mathf.Round(EnemyDfnFloat2);
+			EnemyDEFInB = Mathf.Round(defBuff);
 
 			
 			

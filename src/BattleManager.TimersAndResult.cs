@@ -822,17 +822,17 @@ public partial class BattleManager : MonoBehaviour
             // means shifting the offset of every floor after it.
             for (int i = 0; i < 11; i++)
             {
-                int NumTemp = i + 1;
+                int lifeIndex = i + 1;
                 // A value of 1 hides the monster and 0 shows it. Any other value leaves that
                 // monster's object as it was.
-                if (GameManager.instance.inGameMonLife[NumTemp] == 1) //현재 진행중인 몬스터만 false
+                if (GameManager.instance.inGameMonLife[lifeIndex] == 1) //현재 진행중인 몬스터만 false
                 {
                     // monsteres is indexed from 0 on every floor, so it holds only the current
                     // floor's monsters.
                     MonsterLifeManager.instance.monsteres[i].SetActive(false);
 
                 }
-                else if (GameManager.instance.inGameMonLife[NumTemp] == 0)
+                else if (GameManager.instance.inGameMonLife[lifeIndex] == 0)
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(true);
                 }
@@ -842,14 +842,14 @@ public partial class BattleManager : MonoBehaviour
         {
             for (int i = 0; i < 43; i++)
             {
-                int NumTemp = i + 12;
-                if (GameManager.instance.inGameMonLife[NumTemp] == 1) //현재 진행중인 몬스터만 false
+                int lifeIndex = i + 12;
+                if (GameManager.instance.inGameMonLife[lifeIndex] == 1) //현재 진행중인 몬스터만 false
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(false);
 
                 }
 
-                else if (GameManager.instance.inGameMonLife[NumTemp] == 0)
+                else if (GameManager.instance.inGameMonLife[lifeIndex] == 0)
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(true);
                 }
@@ -860,14 +860,14 @@ public partial class BattleManager : MonoBehaviour
         {
             for (int i = 0; i < 21; i++)
             {
-                int NumTemp = i + 55;
-                if (GameManager.instance.inGameMonLife[NumTemp] == 1) //현재 진행중인 몬스터만 false
+                int lifeIndex = i + 55;
+                if (GameManager.instance.inGameMonLife[lifeIndex] == 1) //현재 진행중인 몬스터만 false
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(false);
 
                 }
 
-                else if (GameManager.instance.inGameMonLife[NumTemp] == 0)
+                else if (GameManager.instance.inGameMonLife[lifeIndex] == 0)
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(true);
                 }
@@ -878,14 +878,14 @@ public partial class BattleManager : MonoBehaviour
         {
             for (int i = 0; i < 66; i++)
             {
-                int NumTemp = i + 76;
-                if (GameManager.instance.inGameMonLife[NumTemp] == 1) //현재 진행중인 몬스터만 false
+                int lifeIndex = i + 76;
+                if (GameManager.instance.inGameMonLife[lifeIndex] == 1) //현재 진행중인 몬스터만 false
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(false);
 
                 }
 
-                else if (GameManager.instance.inGameMonLife[NumTemp] == 0)
+                else if (GameManager.instance.inGameMonLife[lifeIndex] == 0)
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(true);
                 }
@@ -895,14 +895,14 @@ public partial class BattleManager : MonoBehaviour
         {
             for (int i = 0; i < 41; i++)
             {
-                int NumTemp = i + 142;
-                if (GameManager.instance.inGameMonLife[NumTemp] == 1) //현재 진행중인 몬스터만 false
+                int lifeIndex = i + 142;
+                if (GameManager.instance.inGameMonLife[lifeIndex] == 1) //현재 진행중인 몬스터만 false
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(false);
 
                 }
 
-                else if (GameManager.instance.inGameMonLife[NumTemp] == 0)
+                else if (GameManager.instance.inGameMonLife[lifeIndex] == 0)
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(true);
                 }
@@ -913,14 +913,14 @@ public partial class BattleManager : MonoBehaviour
         {
             for (int i = 0; i < 44; i++)
             {
-                int NumTemp = i + 183;
-                if (GameManager.instance.inGameMonLife[NumTemp] == 1) //현재 진행중인 몬스터만 false
+                int lifeIndex = i + 183;
+                if (GameManager.instance.inGameMonLife[lifeIndex] == 1) //현재 진행중인 몬스터만 false
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(false);
 
                 }
 
-                else if (GameManager.instance.inGameMonLife[NumTemp] == 0)
+                else if (GameManager.instance.inGameMonLife[lifeIndex] == 0)
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(true);
                 }
@@ -930,14 +930,14 @@ public partial class BattleManager : MonoBehaviour
         {
             for (int i = 0; i < 71; i++)
             {
-                int NumTemp = i + 227;
-                if (GameManager.instance.inGameMonLife[NumTemp] == 1) //현재 진행중인 몬스터만 false
+                int lifeIndex = i + 227;
+                if (GameManager.instance.inGameMonLife[lifeIndex] == 1) //현재 진행중인 몬스터만 false
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(false);
 
                 }
 
-                else if (GameManager.instance.inGameMonLife[NumTemp] == 0)
+                else if (GameManager.instance.inGameMonLife[lifeIndex] == 0)
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(true);
                 }
@@ -947,14 +947,14 @@ public partial class BattleManager : MonoBehaviour
         {
             for (int i = 0; i < 34; i++)
             {
-                int NumTemp = i + 298;
-                if (GameManager.instance.inGameMonLife[NumTemp] == 1) //현재 진행중인 몬스터만 false
+                int lifeIndex = i + 298;
+                if (GameManager.instance.inGameMonLife[lifeIndex] == 1) //현재 진행중인 몬스터만 false
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(false);
 
                 }
 
-                else if (GameManager.instance.inGameMonLife[NumTemp] == 0)
+                else if (GameManager.instance.inGameMonLife[lifeIndex] == 0)
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(true);
                 }
@@ -964,14 +964,14 @@ public partial class BattleManager : MonoBehaviour
         {
             for (int i = 0; i < 34; i++)
             {
-                int NumTemp = i + 332;
-                if (GameManager.instance.inGameMonLife[NumTemp] == 1) //현재 진행중인 몬스터만 false
+                int lifeIndex = i + 332;
+                if (GameManager.instance.inGameMonLife[lifeIndex] == 1) //현재 진행중인 몬스터만 false
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(false);
 
                 }
 
-                else if (GameManager.instance.inGameMonLife[NumTemp] == 0)
+                else if (GameManager.instance.inGameMonLife[lifeIndex] == 0)
                 {
                     MonsterLifeManager.instance.monsteres[i].SetActive(true);
                 }
